@@ -28,9 +28,7 @@ namespace TextListLib
         /// <param name="reader"></param>
         internal TextList(ContentReader reader)
         {
-            int length = 0;
-
-            length = reader.ReadInt32();
+            int length = reader.ReadInt32();
             // A negative count throws here; a count of zero gives an empty list and reads nothing
             // further.
             TextData = new List<string>(length);

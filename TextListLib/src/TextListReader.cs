@@ -7,9 +7,7 @@ namespace TextListLib
         protected override TextList Read(ContentReader input, TextList existingInstance)
         {
             // existingInstance is ignored, so every load builds a new TextList.
-            TextList hold = new TextList(input);
-
-            return hold;
+            return new TextList(input);
         }
     }
 }
